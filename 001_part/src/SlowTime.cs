@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class SlowTime : MonoBehaviour
+{
+	public SlowTime()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// Halves game speed on any entry; it stays halved until a SlowTime1 zone restores it.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		Time.timeScale = 0.5f;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
