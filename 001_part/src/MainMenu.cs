@@ -205,13 +205,15 @@ public class MainMenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This only shows the splash object and hides the banner. No scene is loaded here.
+	/// Shows the splash object, hides the banner and loads the level screen.
 	/// </summary>
 	public virtual  void startScene(){
 		
 		splashObj.SetActive(true);
 		
 		bannerAd.SetActive(false);
+		Application.LoadLevel("levelScreen");
+		StartCoroutine(Load());
 		
 	}
 

@@ -30,4 +30,8 @@ public class boostCollectManager : MonoBehaviour {
 			Invoke ("nitroOff", 4);
 	  }
 	}
+
+	public void nitroOff(){
+		pauseMenu.nitroOn = false;
+	}
 }

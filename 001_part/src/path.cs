@@ -23,7 +23,7 @@ public class path : MonoBehaviour {
 	}
 	public UnityScript.Lang.Array ChildNodes;
 	public Color rayColor;
-	public path(){rayColor = Color.white;}
+	public path(){rayColor = Color.white; ChildNodes = new UnityScript.Lang.Array();}
 
 
 	public virtual  void Main (){}}
