@@ -32,12 +32,14 @@ public static class Levels
 		return go;
 	}
 
-	// Every level holds the ads object; AdsManager keeps the first and destroys later copies.
+	// Every level holds the ads object; AdsManager keeps the first and destroys later copies, so
+	// the menu levels' store (InAppMenu) on it is one too.
 	static void Ads(bool menu)
 	{
 		GameObject ads = Obj("AdsManager");
 		ads.AddComponent<AdsManager>();
 		if (!menu) { ads.AddComponent<adsShow>(); return; }
+		ads.AddComponent<InAppMenu>();
 		Adsinitialization init = ads.AddComponent<Adsinitialization>();
 		init.largeNativeID = "large-native";
 		init.largewidth = 280;
@@ -73,7 +75,6 @@ public static class Levels
 	{
 		Ads(true);
 		Obj("EventSystem").AddComponent<EventSystem>();
-		Obj("InApp").AddComponent<InAppMenu>();
 		Add<manageSounds>("Sounds").allSounds = new[] { Add<AudioSource>("ClickSound") };
 		levelSelectionScript select = Add<levelSelectionScript>("LevelSelection");
 		select.bundlePanel = Obj("BundlePanel", false);

@@ -37,7 +37,7 @@ public static class Program
 		Say("car " + PlayerPrefs.GetString("selectedCar"));
 		EventSystem.current.SetSelectedGameObject(GameObject.Find("level1"));
 		select.levelSelectftn(1);
-		while (Application.loadedLevelName != "scene0")
+		for (int i = 0; i < 10 && Application.loadedLevelName != "scene0"; i++)
 		{
 			Host.Frame();
 			Say("loading " + select.percentText.text);

@@ -34,6 +34,7 @@ namespace OnePF
 		public static event Action<int, string> purchaseFailedEvent;
 		internal static void Succeeded(Purchase p) { purchaseSucceededEvent?.Invoke(p); }
 		internal static void Failed(int code, string message) { purchaseFailedEvent?.Invoke(code, message); }
+		internal static void Reset() { purchaseSucceededEvent = null; purchaseFailedEvent = null; }
 	}
 
 	public static class OpenIAB
@@ -55,6 +56,6 @@ namespace OnePF
 			OpenIABEventManager.Succeeded(new Purchase { Sku = sku });
 		}
 
-		internal static void Reset() { approveNext = false; }
+		internal static void Reset() { approveNext = false; OpenIABEventManager.Reset(); }
 	}
 }

@@ -129,7 +129,7 @@ public class MenuTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("levels"));
 		Assert.True(Active("Glow2") && !Active("Glow1") && Active("LoadingPanel"));
 		string shown = "";
-		while (Application.loadedLevelName == "levelScreen")
+		for (int i = 0; i < 4; i++)
 		{
 			Host.Frame();
 			shown += select.percentText.text + " ";

@@ -62,7 +62,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Write(string line)
+		internal static void Write(string line)
 		{
 			Console.WriteLine(line);
 			Log.Add(line);
