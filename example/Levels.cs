@@ -19,9 +19,7 @@ public static class Levels
 
 	public static T Add<T>(string name, bool active = true) where T : Component
 	{
-		GameObject go = new GameObject(name);
-		go.SetActive(active);
-		return go.AddComponent<T>();
+		return Obj(name, active).AddComponent<T>();
 	}
 
 	public static GameObject Obj(string name, bool active = true, Component parent = null)
