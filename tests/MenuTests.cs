@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -58,9 +59,9 @@ public class MenuTests : GameTest
 		menu.rateUs();
 		menu.moreAppsFtn();
 		menu.shareFtn();
-		Assert.True(Logged("OpenURL market://details?id="));
+		string id = Host.Log.First(l => l.StartsWith("OpenURL market://details?id=")).Split('=')[1];
 		Assert.True(Logged("OpenURL https://play.google.com/store/apps/developer"));
-		Assert.True(Logged("Share Car Vs Train https://"));
+		Assert.EndsWith(" https://play.google.com/store/apps/details?id=" + id, Host.Log.Single(l => l.StartsWith("Share ")));
 	}
 
 	[Fact]

@@ -179,9 +179,10 @@ public class ServiceTests : GameTest
 	public void Job24_PathGizmoCollectsAndCountsTheWaypoints()
 	{
 		path track = Levels.Add<path>("Path");
-		for (int i = 0; i < 3; i++) Levels.Obj("waypoint" + i, true, track);
+		for (int i = 0; i < 7; i++) Levels.Obj("waypoint" + i, true, track);
 		track.OnDrawGizmos();
-		Assert.Equal(3, track.ChildNodes.length);
+		track.OnDrawGizmos();
+		Assert.Equal(7, track.ChildNodes.length);
 		Assert.Equal("waypoint2", track.ChildNodes[2].ToString());
 	}
 }

@@ -10,6 +10,7 @@ public class path : MonoBehaviour {
 	/// </summary>
 	public virtual  void OnDrawGizmos (){
 		Gizmos.color = rayColor;
+		ChildNodes = new UnityScript.Lang.Array();
 		Component[] pathTransforms  = transform.GetComponentsInChildren(typeof(Transform));
 		foreach (Transform pathTransform in pathTransforms)
 		{
@@ -23,7 +24,7 @@ public class path : MonoBehaviour {
 	}
 	public UnityScript.Lang.Array ChildNodes;
 	public Color rayColor;
-	public path(){rayColor = Color.white; ChildNodes = new UnityScript.Lang.Array();}
+	public path(){rayColor = Color.white;}
 
 
 	public virtual  void Main (){}}
