@@ -45,7 +45,16 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		public NativeExpressAdView(string adUnitId, AdSize size, AdPosition position) { place = adUnitId + " " + size + " at " + position; }
 		public NativeExpressAdView(string adUnitId, AdSize size, int x, int y) { place = adUnitId + " " + size + " at " + x + "," + y; }
-		public void LoadAd(AdRequest request) { Host.Write("AdMob native load " + place); }
+		/// <summary>(host) A test's own call makes the next native load fail, as one without an ad would.</summary>
+		public static bool failNextLoad;
+
+		public void LoadAd(AdRequest request)
+		{
+			Host.Write("AdMob native load " + place);
+			if (!failNextLoad) return;
+			failNextLoad = false;
+			OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+		}
 		public void Show() { Host.Write("AdMob native show " + place); }
 		public void Hide() { Host.Write("AdMob native hide " + place); }
 	}
@@ -83,6 +92,7 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request, string adUnitId)
 		{
 			id = adUnitId;
+			Host.Write("AdMob rewarded video load " + id);
 			loaded = true;
 			OnAdLoaded?.Invoke(this, EventArgs.Empty);
 		}

@@ -29,6 +29,7 @@ public class ServiceTests : GameTest
 		Assert.Same(first, AdsManager.Instance);
 		Assert.Same(first, Find<AdsManager>());
 
+		Screen.dpi = 320;
 		adInitialize buttons = AdButtons(AdPosition.BottomRight);
 		Host.Log.Clear();
 		buttons.adcolonyShow();
@@ -40,7 +41,7 @@ public class ServiceTests : GameTest
 		buttons.showUnityAD();
 		buttons.hideAdmobBanner();
 		buttons.showTestSuite();
-		foreach (string line in new[] { "AdColony show zone1", "AdMob interstitial show", "AdMob native show small 280x80 at 1640,1000",
+		foreach (string line in new[] { "AdColony show zone1", "AdMob interstitial show", "AdMob native show small 280x80 at 680,460",
 			"AdMob native hide small", "Heyzap interstitial show", "AppLovin interstitial show", "Unity Ads show", "AdMob banner hide", "Heyzap test suite" })
 			Assert.True(Logged(line), line);
 		buttons.nextScene();
@@ -62,8 +63,15 @@ public class ServiceTests : GameTest
 		ads.showUnityHeyzap();
 		Assert.Equal(new[] { "Heyzap interstitial show", "AppLovin interstitial show", "AppLovin interstitial show",
 			"Heyzap interstitial show", "Unity Ads show" }, Host.Log);
-		AdButtons(AdPosition.TopRight).showSmallNativeAd();
-		Assert.True(Logged("AdMob native show small 280x80 at 1640,0"));
+		Screen.dpi = 320;
+		adInitialize buttons = AdButtons(AdPosition.TopRight);
+		buttons.showSmallNativeAd();
+		Assert.True(Logged("AdMob native show small 280x80 at 680,0"));
+		// A failed load brings one view back at the preset place, however often the ad was shown.
+		buttons.showSmallNativeAd();
+		NativeExpressAdView.failNextLoad = true;
+		buttons.showSmallNativeAd();
+		Assert.Equal(1, Count("AdMob native load small 280x80 at TopRight"));
 	}
 
 	[Fact]
@@ -96,7 +104,10 @@ public class ServiceTests : GameTest
 		adInitialize buttons = AdButtons(AdPosition.Bottom);
 		buttons.requestAdmobRewarded();
 		buttons.showAdmobRewarded();
+		buttons.showAdmobRewarded();
 		Assert.Equal("true", PlayerPrefs.GetString("GetReward"));
+		// Each close loads the next video once: the first request and one for each close.
+		Assert.Equal(3, Count("AdMob rewarded video load"));
 		Assert.Equal(6000, PlayerPrefs.GetInt("cash"));
 	}
 
@@ -163,16 +174,24 @@ public class ServiceTests : GameTest
 		rig.transform.position = new Vector3(0, 2, 0);
 		gyroCam cam = Levels.Add<gyroCam>("GyroCamera");
 		cam.transform.parent = rig.transform;
+		rig.transform.eulerAngles = new Vector3(0, 30, 0);
 		Host.Frame();
 		Transform turned = cam.transform.parent;
 		Assert.Equal("camParent", turned.name);
 		Assert.Same(rig.transform, turned.parent);
 		Assert.InRange(turned.eulerAngles.x, 89.9f, 90.1f);
+		Assert.InRange(turned.eulerAngles.y, 29.9f, 30.1f);
 		Input.gyro.attitude = new Quaternion(0, 0.5f, 0, 0.8660254f);
 		Host.Frame();
 		Quaternion expected = Input.gyro.attitude * new Quaternion(0, 0, 0.7071f, 0.7071f);
 		Assert.Equal(expected.ToString(), cam.transform.localRotation.ToString());
 		Assert.True(Input.gyro.enabled);
+
+		Screen.orientation = ScreenOrientation.LandscapeRight;
+		gyroCam right = Levels.Add<gyroCam>("RightCamera");
+		Host.Frame();
+		expected = Input.gyro.attitude * new Quaternion(0, 0, -0.7071f, 0.7071f);
+		Assert.Equal(expected.ToString(), right.transform.localRotation.ToString());
 	}
 
 	[Fact]

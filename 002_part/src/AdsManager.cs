@@ -109,6 +109,8 @@ public class AdsManager : MonoBehaviour {
 
 		if (this._ad != null) {
 			AdColony.Ads.ShowAd (this._ad);
+			// A shown ad is used up; the next show waits for the ad requested below.
+			this._ad = null;
 		}
 		// The next ad is requested whether or not one was shown.
 		RequestAdcolonyAd ();
@@ -240,6 +242,15 @@ public class AdsManager : MonoBehaviour {
 		this.rewardedVideoID = rewardedID;
 		this.rewardBasedVideo = RewardBasedVideoAd.Instance;
 
+		// Each request runs again after every close, so the handlers are taken off before they are
+		// added, and each stays on once.
+		this.rewardBasedVideo.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
+		this.rewardBasedVideo.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
+		this.rewardBasedVideo.OnAdOpening -= this.HandleRewardBasedVideoOpened;
+		this.rewardBasedVideo.OnAdStarted -= this.HandleRewardBasedVideoStarted;
+		this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+		this.rewardBasedVideo.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+		this.rewardBasedVideo.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
 		// Called when an ad request has successfully loaded.
 		this.rewardBasedVideo.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
 		// Called when an ad request failed to load.
@@ -333,49 +344,51 @@ public class AdsManager : MonoBehaviour {
 	{
 		if (name.Contains ("small")) {
 			if (smallAdOnce) {
-				// With a 1080x1920 screen and a 320x100 ad, BottomRight places it at x = 760, y =
-				// 1820, flush with the corner, because the offsets are measured from the top-left.
+				// With a 1080x1920 screen at 320 dpi (540x960 dp) and a 320x100 ad, BottomRight places
+				// it at x = 220, y = 860, flush with the corner, because the offsets are measured in dp
+				// from the top-left.
 				if (smallADPos == AdPosition.BottomRight) {
 					nativeExpressAdView = new NativeExpressAdView (nativeAdID, new AdSize (Nativewidth, Nativeheight),
-						Screen.width - Nativewidth, Screen.height-Nativeheight);
+						(int)(Screen.width * 160 / Screen.dpi) - Nativewidth, (int)(Screen.height * 160 / Screen.dpi) - Nativeheight);
 				} else if (smallADPos == AdPosition.TopRight) {
 					nativeExpressAdView = new NativeExpressAdView (nativeAdID, new AdSize (Nativewidth, Nativeheight),
-						(int)(Screen.width - Nativewidth), 0);
+						(int)(Screen.width * 160 / Screen.dpi - Nativewidth), 0);
 				} else {
 					nativeExpressAdView = new NativeExpressAdView (nativeAdID, new AdSize (Nativewidth, Nativeheight), smallADPos);
 				}
+				// A failed load rebuilds the view from smallADPos alone, so a corner placed by dp
+				// offsets comes back at the matching AdPosition preset. The handler goes on once, with
+				// the view.
+				nativeExpressAdView.OnAdFailedToLoad += (object sender, AdFailedToLoadEventArgs e) => {
+					nativeExpressAdView = new NativeExpressAdView (nativeAdID, new AdSize (Nativewidth, Nativeheight), smallADPos);
+					nativeExpressAdView.LoadAd (new AdRequest.Builder ().Build ());
+				};
 			}
 			smallAdOnce = false;
 			nativeExpressAdView.LoadAd (new AdRequest.Builder ().Build ());
-			// A failed load rebuilds the view from smallADPos alone, so a corner placed by pixel
-			// offsets comes back at the matching AdPosition preset.
-			nativeExpressAdView.OnAdFailedToLoad += (object sender, AdFailedToLoadEventArgs e) => {
-				nativeExpressAdView = new NativeExpressAdView (nativeAdID, new AdSize (Nativewidth, Nativeheight), smallADPos);
-				nativeExpressAdView.LoadAd (new AdRequest.Builder ().Build ());
-			};
 			// A loaded view stays hidden until showNativeAds calls Show.
 			nativeExpressAdView.Hide ();
 		} else if (name.Contains ("medium")) {
 			if (mediumAdOnce) {
 				nativeExpressAdViewMedium = new NativeExpressAdView (MediumNativeAdID, new AdSize (mediumNativewidth, mediumNativeheight), mediumAdPos);
+				nativeExpressAdViewMedium.OnAdFailedToLoad += (object sender, AdFailedToLoadEventArgs e) => {
+					nativeExpressAdViewMedium = new NativeExpressAdView (MediumNativeAdID, new AdSize (mediumNativewidth, mediumNativeheight), mediumAdPos);
+					nativeExpressAdViewMedium.LoadAd (new AdRequest.Builder ().Build ());
+				};
 			}
 			mediumAdOnce = false;
 			nativeExpressAdViewMedium.LoadAd (new AdRequest.Builder ().Build ());
-			nativeExpressAdViewMedium.OnAdFailedToLoad += (object sender, AdFailedToLoadEventArgs e) => {
-				nativeExpressAdViewMedium = new NativeExpressAdView (MediumNativeAdID, new AdSize (mediumNativewidth, mediumNativeheight), mediumAdPos);
-				nativeExpressAdViewMedium.LoadAd (new AdRequest.Builder ().Build ());
-			};
 			nativeExpressAdViewMedium.Hide ();
 		} else if (name.Contains ("large")) {
 			if (largeAdOnce) {
 				nativeExpressAdViewLarge = new NativeExpressAdView (largeNativeAdID, new AdSize (largeNativewidth, largeNativeheight), largeAdPos);
+				nativeExpressAdViewLarge.OnAdFailedToLoad += (object sender, AdFailedToLoadEventArgs e) => {
+					nativeExpressAdViewLarge = new NativeExpressAdView (largeNativeAdID, new AdSize (largeNativewidth, largeNativeheight), largeAdPos);
+					nativeExpressAdViewLarge.LoadAd (new AdRequest.Builder ().Build ());
+				};
 			}
 			largeAdOnce = false;
 			nativeExpressAdViewLarge.LoadAd (new AdRequest.Builder ().Build ());
-			nativeExpressAdViewLarge.OnAdFailedToLoad += (object sender, AdFailedToLoadEventArgs e) => {
-				nativeExpressAdViewLarge = new NativeExpressAdView (largeNativeAdID, new AdSize (largeNativewidth, largeNativeheight), largeAdPos);
-				nativeExpressAdViewLarge.LoadAd (new AdRequest.Builder ().Build ());
-			};
 			nativeExpressAdViewLarge.Hide ();
 		}
 	}

@@ -20,11 +20,11 @@ public class gyroCam : MonoBehaviour {
 		
 		Input.gyro.enabled = true;
 		
-		if(Screen.orientation == ScreenOrientation.LandscapeLeft)
+		if(Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
 		{
-				camParent.transform.eulerAngles = new Vector3 (90f, transform.rotation.y, 0f);
+				camParent.transform.eulerAngles = new Vector3 (90f, transform.eulerAngles.y, 0f);
 		}
-		else if(Screen.orientation == ScreenOrientation.Portrait)
+		else if(Screen.orientation == ScreenOrientation.Portrait || Screen.orientation == ScreenOrientation.PortraitUpsideDown)
 		{
 				camParent.transform.eulerAngles = new Vector3 (90f, 90f, -90f);
 
@@ -40,6 +40,16 @@ public class gyroCam : MonoBehaviour {
 		{
 			// A 180° turn about z for portrait.
 			rotFix = new Quaternion (0, 0, 1, 0);
+		}
+		else if(Screen.orientation == ScreenOrientation.LandscapeRight)
+		{
+			// A -90° turn about z for the other landscape.
+			rotFix = new Quaternion (0, 0, -0.7071f, 0.7071f);
+		}
+		else
+		{
+			// Upside-down portrait, and any other orientation, takes the attitude unturned.
+			rotFix = Quaternion.identity;
 		}
 	}
 	

@@ -13,6 +13,11 @@ public class initializeAnalytics : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
+		// A copy that a revisited level brings goes; the kept one has started the service already.
+		if (analyticsInstance != null && analyticsInstance != this) {
+			Destroy(this);
+			return;
+		}
 		// Kept across scene loads so the static instance stays valid in later scenes.
 		DontDestroyOnLoad(this);
 		analyticsInstance=this;

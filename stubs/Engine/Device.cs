@@ -38,13 +38,15 @@ namespace UnityEngine
 		public static float deltaTime, time, timeScale = 1;
 	}
 
-	public enum ScreenOrientation { Portrait, LandscapeLeft }
+	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 
 	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Screen
 	{
 		public static int sleepTimeout, width = 1920, height = 1080;
+		// At 160 dots an inch one density-independent pixel is one pixel; a test may set another.
+		public static float dpi = 160;
 		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
 	}
 

@@ -159,11 +159,13 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			Screen.sleepTimeout = 0;
 			Screen.orientation = ScreenOrientation.LandscapeLeft;
+			Screen.dpi = 160;
 			Input.gyro = new Gyroscope();
 			AudioListener.volume = 1;
 			Application.loadedLevelName = "";
 			UnityEngine.Advertisements.Advertisement.Reset();
 			GoogleMobileAds.Api.RewardBasedVideoAd.Instance = new GoogleMobileAds.Api.RewardBasedVideoAd();
+			GoogleMobileAds.Api.NativeExpressAdView.failNextLoad = false;
 			Heyzap.HZInterstitialAd.Reset();
 			AdColony.Ads.Reset();
 			AppLovin.Reset();
