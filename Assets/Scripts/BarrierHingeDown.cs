@@ -42,7 +42,4 @@ public class BarrierHingeDown : MonoBehaviour {
 		
 		
 	}
-	
-
-
-	public virtual  void Main (){}}
+}

@@ -41,7 +41,4 @@ public class BarrierHingeUp : MonoBehaviour {
 		
 		
 	}
-	
-
-
-	public virtual  void Main (){}}
+}

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class InitializeExplosions : MonoBehaviour
@@ -30,10 +28,6 @@ public class InitializeExplosions : MonoBehaviour
 	public Transform explode23;
 	public Transform explode24;
 	public Transform explode25;
-
-	public InitializeExplosions()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -73,9 +67,5 @@ public class InitializeExplosions : MonoBehaviour
 		explode23 .active = false;
 		explode24 .active = false;
 		explode25 .active = false;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -300,7 +300,4 @@ public class MainMenu : MonoBehaviour {
 
 
 	}
-
-
-
-	public virtual  void Main (){}}
+}

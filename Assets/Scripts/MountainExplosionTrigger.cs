@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class MountainExplosionTrigger : MonoBehaviour
@@ -10,10 +8,6 @@ public class MountainExplosionTrigger : MonoBehaviour
 	[NonSerialized]
 	public static bool check;
 	public GameObject rock;
-
-	public MountainExplosionTrigger()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -29,9 +23,5 @@ public class MountainExplosionTrigger : MonoBehaviour
 	{
 		MountainExplosion1 .active = true;
 		check = true;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

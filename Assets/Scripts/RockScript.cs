@@ -1,17 +1,11 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class RockScript : MonoBehaviour
 {
 	public int OneTime;
 	public Transform car;
-
-	public RockScript()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -33,9 +27,5 @@ public class RockScript : MonoBehaviour
 			transform.rigidbody.AddForce(pushDirection * 7f);
 			OneTime++;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,15 +1,9 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class SlowTime : MonoBehaviour
 {
-	public SlowTime()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -24,9 +18,5 @@ public class SlowTime : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		Time.timeScale = 0.5f;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

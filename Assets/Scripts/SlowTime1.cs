@@ -1,15 +1,9 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class SlowTime1 : MonoBehaviour
 {
-	public SlowTime1()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -25,9 +19,5 @@ public class SlowTime1 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		Time.timeScale = 1f;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

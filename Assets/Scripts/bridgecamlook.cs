@@ -15,6 +15,4 @@ public class bridgecamlook : MonoBehaviour {
 	public virtual  void Update (){
 		transform.LookAt(car);
 	}
-
-
-	public virtual  void Main (){}}
+}

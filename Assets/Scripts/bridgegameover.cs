@@ -79,7 +79,4 @@ public class bridgegameover : MonoBehaviour {
 
 
 	}
-
-
-
-	public virtual  void Main (){}}
+}

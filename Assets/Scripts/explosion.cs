@@ -1,16 +1,10 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class explosion : MonoBehaviour
 {
 	public Transform explode;
-
-	public explosion()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -25,9 +19,5 @@ public class explosion : MonoBehaviour
 	{
 		explode.active = true;
 		Debug.Log("Enter");
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 
 [System.Serializable]
@@ -25,6 +24,4 @@ public class path : MonoBehaviour {
 	public UnityScript.Lang.Array ChildNodes;
 	public Color rayColor;
 	public path(){rayColor = Color.white;}
-
-
-	public virtual  void Main (){}}
+}
