@@ -118,9 +118,8 @@ public class AdsManager : MonoBehaviour {
 
 
 	public void initAdmobBanner(string admobID){
-		string adUnitId = admobID;
 		// BannerAtLeft is read only when the view is created, so set it before this call.
-		bannerView = new BannerView(adUnitId, AdSize.Banner, BannerAtLeft ? AdPosition.TopLeft :  AdPosition.TopRight);
+		bannerView = new BannerView(admobID, AdSize.Banner, BannerAtLeft ? AdPosition.TopLeft :  AdPosition.TopRight);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
 		// The banner loads hidden. showBanner reveals it.
@@ -235,9 +234,6 @@ public class AdsManager : MonoBehaviour {
 
 	public void RequestRewardBasedVideo(string rewardedID)
 	{
-		rewardBasedVideo = RewardBasedVideoAd.Instance;
-
-		string adUnitId = rewardedID;
 		// Get singleton reward based video ad reference.
 		this.rewardedVideoID = rewardedID;
 		this.rewardBasedVideo = RewardBasedVideoAd.Instance;
@@ -269,7 +265,7 @@ public class AdsManager : MonoBehaviour {
 		// Create an empty ad request.
 		AdRequest request = this.createAdRequest();
 		// Load the rewarded video ad with the request.
-		this.rewardBasedVideo.LoadAd(request, adUnitId);
+		this.rewardBasedVideo.LoadAd(request, rewardedID);
 
 	}
 
@@ -296,7 +292,6 @@ public class AdsManager : MonoBehaviour {
 	{
 		// A null or empty ID leaves the previous size, position and ID unchanged.
 		if(nativeID != string.Empty && nativeID != null){
-			string adUnitId = nativeID;
 			nativeAdID = nativeID;
 			Nativeheight = height;
 			Nativewidth = width;
@@ -307,7 +302,6 @@ public class AdsManager : MonoBehaviour {
 	public void initMediumNativeAd(string nativeID, int width, int height, AdPosition NativeAdPosition)
 	{
 		if(nativeID != string.Empty && nativeID != null){
-			string adUnitId = nativeID;
 			MediumNativeAdID = nativeID;
 			mediumNativeheight = height;
 			mediumNativewidth = width;
@@ -318,7 +312,6 @@ public class AdsManager : MonoBehaviour {
 	public void initLargeNativeAd(string nativeID, int width, int height, AdPosition largeNativePos)
 	{
 		if(nativeID != string.Empty && nativeID != null){
-			string adUnitId = nativeID;
 			largeNativeAdID = nativeID;
 			largeNativeheight = height;
 			largeNativewidth = width;
@@ -426,8 +419,7 @@ public class AdsManager : MonoBehaviour {
 
 	public void initAdmobInterstitial(string interstitialID){
 
-		string adUnitId = interstitialID;
-		admobInterstitial = new GoogleMobileAds.Api.InterstitialAd (adUnitId);
+		admobInterstitial = new GoogleMobileAds.Api.InterstitialAd (interstitialID);
 		AdRequest request = new AdRequest.Builder().Build();
 		admobInterstitial.LoadAd (request);
 		// Each close requests a new ad so the next show can be immediate.

@@ -15,14 +15,13 @@ public class BarrierHingeDown : MonoBehaviour {
 		
 		
 		
-		bool val=true;
 		
 		
 		// eulerAngles.z lies in [0, 360). While closeBarrier is set, the arm turns back at 30
 		// degrees per second from 0, wraps to 359, and stops once it passes below 270.
 		if(pivot.transform.eulerAngles.z>270 || pivot.transform.eulerAngles.z==0)
 		{
-			if(BarrierControlCollider.closeBarrier==val)
+			if(BarrierControlCollider.closeBarrier)
 				pivot.transform.Rotate(-Vector3.forward,Time.deltaTime*30);
 			
 		}

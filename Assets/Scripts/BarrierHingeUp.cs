@@ -18,14 +18,13 @@ public class BarrierHingeUp : MonoBehaviour {
 		
 		
 		
-		bool val=true;
 		
 		
 		// While closeBarrier is set, the arm turns at 30 degrees per second whenever z is at most
 		// 359. Only z above 359 stops it.
 		if(pivot1.transform.eulerAngles.z<=359 || pivot1.transform.eulerAngles.z==270)
 		{
-			if(BarrierControlCollider.closeBarrier==val)
+			if(BarrierControlCollider.closeBarrier)
 				pivot1.transform.Rotate(Vector3.forward,Time.deltaTime*30);
 			
 		}

@@ -14,8 +14,7 @@ public class RockScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool i = true;
-		if (MountainExplosionTrigger.check == i && OneTime == 1)
+		if (MountainExplosionTrigger.check && OneTime == 1)
 		{
 			// OneTime guards this block so the Rigidbody is added and pushed only once; it goes
 			// from 1 to 2.

@@ -258,12 +258,12 @@ public class levelSelectionScript : MonoBehaviour {
     /// instead.
     /// </summary>
     public void buyFtn() {
-        price1 = priceText.text.ToString();
+        price1 = priceText.text;
         price1 = price1.Replace("$", string.Empty);
         price1 = price1.Replace(",", string.Empty);
         price1 = price1.Trim();
 
-        cashString = cashText.text.ToString();
+        cashString = cashText.text;
         cashString = cashString.Replace("$", string.Empty);
         cashString = cashString.Replace(",", string.Empty);
         cashString = cashString.Trim();

@@ -244,13 +244,12 @@ public class pauseMenu : MonoBehaviour {
         /// </summary>
         public void   OnGUI ()
         {
-			bool isTrue=true;
             
-			if(finishline.trigger==isTrue){
+			if(finishline.trigger==true){
 		
 		// The car finished and the train had not. gameEnd1 is set once the train branch has run,
 		// and after that this win branch is blocked.
-		if(finishline.carEnd==isTrue&&finishline.trainEnd==false&&gameEnd1==false){
+		if(finishline.carEnd==true&&finishline.trainEnd==false&&gameEnd1==false){
 			
 			
 				
@@ -542,12 +541,12 @@ public class pauseMenu : MonoBehaviour {
 			
 	}
 		
-	else if(finishline.trainEnd==isTrue&&gameEnd==false){
+	else if(finishline.trainEnd==true&&gameEnd==false){
 			
 			
 				// The train reached the line first. The loss screen waits until the car has also
 				// finished.
-				if(finishline.carEnd==isTrue)
+				if(finishline.carEnd==true)
 			{
 				if(showAdOnce==true)
 			{

@@ -8,17 +8,13 @@ if( PlayerPrefs.GetInt("sound") > 0 )soundOnFtn () ;
 else soundOffFtn () ;
 }
 public virtual void soundOnFtn (){
-var i = 0 ;
-var p =  allSounds.Length;
-for ( ; i < p ;i++){
+for ( var i = 0 ; i < allSounds.Length ;i++){
 allSounds[i].enabled = true ;
 allSounds[i].Play () ;
 }
 }
 public virtual void soundOffFtn (){
-var i = 0 ;
-var p =  allSounds.Length;
-for ( ; i < p ;i++){
+for ( var i = 0 ; i < allSounds.Length ;i++){
 allSounds[i].enabled = false ;
 allSounds[i].Pause () ;
 }

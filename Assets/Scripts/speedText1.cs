@@ -28,7 +28,7 @@ public class speedText1 : MonoBehaviour {
 		string speedvalue=string.Format("{000}",Mathf.Round(PlayerCar.rigidbody.velocity.magnitude* 3)+speed);
 		
 		
-		((TextMesh)GetComponent(typeof(TextMesh))).text=speedvalue;
+		GetComponent<TextMesh>().text=speedvalue;
 		
 	
 	}
