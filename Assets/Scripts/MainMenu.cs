@@ -35,8 +35,8 @@ public class MainMenu : MonoBehaviour {
 	public static bool admob = true;
 
 	public virtual  void Awake(){
-		// A timeout of -1 is SleepTimeout.NeverSleep, so the screen stays on while the menu is up.
-		Screen.sleepTimeout = -1;
+		// The screen stays on while the menu is up.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		quitmenu=false;
 		settingOpened=false;
 
