@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests : GameTest
 {
 	[Fact]
-	public void Job01_SoundAndMusicSettingsAreSavedAndFollowedInEveryLevel()
+	public void SoundAndMusicSettingsAreSavedAndFollowedInEveryLevel()
 	{
 		Load("scene1");
 		MainMenu menu = Find<MainMenu>();
@@ -31,7 +31,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job02_SettingsAndQuitDialog_EscapeClosesOpenSettingsFirst()
+	public void SettingsAndQuitDialog_EscapeClosesOpenSettingsFirst()
 	{
 		Load("scene1");
 		MainMenu menu = Find<MainMenu>();
@@ -52,7 +52,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job03_LinksOpenTheStoreAndShareTheGame()
+	public void LinksOpenTheStoreAndShareTheGame()
 	{
 		Load("scene1");
 		MainMenu menu = Find<MainMenu>();
@@ -65,7 +65,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job04_PlayShowsTheSplashHidesTheBannerAndLoadsTheLevelScreen()
+	public void PlayShowsTheSplashHidesTheBannerAndLoadsTheLevelScreen()
 	{
 		Load("scene1");
 		Host.Log.Clear();
@@ -75,7 +75,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_CarShowroomMovesThroughTheCarsAndBuysOne()
+	public void CarShowroomMovesThroughTheCarsAndBuysOne()
 	{
 		PlayerPrefs.SetInt("cash", 6000);
 		Load("levelScreen");
@@ -104,7 +104,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_BuyingWithoutEnoughCashOpensThePanelAndKeepsTheCash()
+	public void BuyingWithoutEnoughCashOpensThePanelAndKeepsTheCash()
 	{
 		PlayerPrefs.SetInt("cash", 4999);
 		Load("levelScreen");
@@ -117,7 +117,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_LevelChoiceSavesTheCarAndLevelAndLoadsTheRace()
+	public void LevelChoiceSavesTheCarAndLevelAndLoadsTheRace()
 	{
 		Load("levelScreen");
 		levelSelectionScript select = Find<levelSelectionScript>();
@@ -140,7 +140,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_ALockedLevelDoesNotLoad()
+	public void ALockedLevelDoesNotLoad()
 	{
 		Load("levelScreen");
 		levelSelectionScript select = Find<levelSelectionScript>();
@@ -153,7 +153,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_BackClosesBundleThenCashPanelThenLevelPanelThenLeaves()
+	public void BackClosesBundleThenCashPanelThenLevelPanelThenLeaves()
 	{
 		Load("levelScreen");
 		levelSelectionScript select = Find<levelSelectionScript>();
@@ -177,7 +177,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job07_LevelLocksShowUntilTheLevelIsUnlocked()
+	public void LevelLocksShowUntilTheLevelIsUnlocked()
 	{
 		PlayerPrefs.SetString("level3Unlocked", "true");
 		Load("levelScreen");

@@ -6,7 +6,7 @@ using Xunit;
 public class RaceTests : GameTest
 {
 	[Fact]
-	public void Job08_CarColourIsTheSelectedCarsTexture()
+	public void CarColourIsTheSelectedCarsTexture()
 	{
 		PlayerPrefs.SetString("selectedCar", "V11");
 		Race(1);
@@ -14,7 +14,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job09_PauseResumeAndLeave()
+	public void PauseResumeAndLeave()
 	{
 		pauseMenu race = Race(1);
 		Key(KeyCode.Escape);
@@ -40,7 +40,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_CamerasAndSpeed()
+	public void CamerasAndSpeed()
 	{
 		pauseMenu race = Race(1);
 		race.rigidbody.velocity = new Vector3(0, 0, 20);
@@ -84,7 +84,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_WaypointsAndRespawnWithScaledDelays()
+	public void WaypointsAndRespawnWithScaledDelays()
 	{
 		pauseMenu race = Race(1);
 		race.rigidbody.velocity = new Vector3(0, 0, 20);
@@ -111,7 +111,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_TheWaypointWrapsBeforeTheLastChild()
+	public void TheWaypointWrapsBeforeTheLastChild()
 	{
 		pauseMenu race = Race(1);
 		race.waypointIndex = 8;
@@ -121,7 +121,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_CarFirstWithTheCheckpointsClearsTheLevel()
+	public void CarFirstWithTheCheckpointsClearsTheLevel()
 	{
 		pauseMenu race = Race(2);
 		Touch(race, "trigger1");
@@ -144,7 +144,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_Level5HasItsOwnPanelAndNextStopsThere()
+	public void Level5HasItsOwnPanelAndNextStopsThere()
 	{
 		pauseMenu race = Race(5);
 		foreach (string checkpoint in new[] { "trigger1", "trigger2", "trigger3", "trigger4" }) Touch(race, checkpoint);
@@ -157,7 +157,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_AWinWithoutTheLevelsCheckpointsIsALoss()
+	public void AWinWithoutTheLevelsCheckpointsIsALoss()
 	{
 		pauseMenu race = Race(4);
 		Touch(race, "trigger1");
@@ -170,7 +170,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_TheTrainFirstIsALossWithItsAdsOnce()
+	public void TheTrainFirstIsALossWithItsAdsOnce()
 	{
 		pauseMenu race = Race(1);
 		Touch(race.finishLine, "Train");
@@ -184,7 +184,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_BoostPlaysItsSoundSetsNitroForFourSecondsAndSwapsItsChildren()
+	public void BoostPlaysItsSoundSetsNitroForFourSecondsAndSwapsItsChildren()
 	{
 		Race(1);
 		boostCollectManager boost = Find<boostCollectManager>();
@@ -200,7 +200,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_WithSoundOffTheBoostIsSilent()
+	public void WithSoundOffTheBoostIsSilent()
 	{
 		PlayerPrefs.SetInt("sound", 0);
 		Race(1);
@@ -210,7 +210,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_SlowTimeHalvesTheTimeScaleAndSlowTime1PutsItBack()
+	public void SlowTimeHalvesTheTimeScaleAndSlowTime1PutsItBack()
 	{
 		Race(1);
 		Touch(Levels.Add<SlowTime>("SlowZone"), "body");
@@ -220,7 +220,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_BridgeFallEndsTheRaceForTheCarOnly()
+	public void BridgeFallEndsTheRaceForTheCarOnly()
 	{
 		pauseMenu race = Race(1);
 		bridgegameover bridge = Levels.Add<bridgegameover>("BridgeFall");
@@ -247,7 +247,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_BridgeOpensTo18DegreesAndBarriersCloseToTheirStops()
+	public void BridgeOpensTo18DegreesAndBarriersCloseToTheirStops()
 	{
 		Race(1);
 		BridgeOpenTrigger bridge = Levels.Add<BridgeOpenTrigger>("BridgeTrigger");
@@ -276,7 +276,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_ExplosionsShowOnEntryAndRocksArePushedOnce()
+	public void ExplosionsShowOnEntryAndRocksArePushedOnce()
 	{
 		pauseMenu race = Race(1);
 		explosion blast = Levels.Add<explosion>("Blast");

@@ -20,7 +20,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_AdsManagerStaysOneAndEachButtonShowsItsAd()
+	public void AdsManagerStaysOneAndEachButtonShowsItsAd()
 	{
 		Load("scene1");
 		AdsManager first = AdsManager.Instance;
@@ -49,7 +49,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_ShowMethodsTryTheirNetworksInOrderAndTopRightNativeIsPlacedByOffsets()
+	public void ShowMethodsTryTheirNetworksInOrderAndTopRightNativeIsPlacedByOffsets()
 	{
 		AdsManager ads = Levels.Add<AdsManager>("AdsManager");
 		ads.InitHeyzap("heyzap");
@@ -75,7 +75,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_MenuAndGameOverAdsHideWhenDisabledAndTheBundleKeepsTheBannerHidden()
+	public void MenuAndGameOverAdsHideWhenDisabledAndTheBundleKeepsTheBannerHidden()
 	{
 		Load("scene1");
 		MainMenu menu = Find<MainMenu>();
@@ -93,7 +93,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_RewardedVideosGrantTheirRewards()
+	public void RewardedVideosGrantTheirRewards()
 	{
 		Load("scene1");
 		AdsManager ads = AdsManager.Instance;
@@ -112,7 +112,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_ASkippedUnityVideoGrantsNothing()
+	public void ASkippedUnityVideoGrantsNothing()
 	{
 		Load("scene1");
 		Advertisement.result = ShowResult.Skipped;
@@ -122,7 +122,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_TheStoreAnswersUnpaidAndAnApprovedPurchaseGrantsCashAndTheBundle()
+	public void TheStoreAnswersUnpaidAndAnApprovedPurchaseGrantsCashAndTheBundle()
 	{
 		Load("levelScreen");
 		Assert.True(Logged("OpenIAB init"));
@@ -142,7 +142,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_AnalyticsStartsOnceStaysAcrossLevelsAndSendsItsEvents()
+	public void AnalyticsStartsOnceStaysAcrossLevelsAndSendsItsEvents()
 	{
 		Load("scene1");
 		Assert.True(Logged("Analytics start"));
@@ -155,7 +155,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_F9SavesAScreenshotUnderTheFirstFreeNumber()
+	public void F9SavesAScreenshotUnderTheFirstFreeNumber()
 	{
 		foreach (string old in Directory.GetFiles(".", "screenshot*.png")) File.Delete(old);
 		File.WriteAllText("screenshot1.png", "");
@@ -168,7 +168,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_GyroCamTurnsTheCameraByTheAttitude()
+	public void GyroCamTurnsTheCameraByTheAttitude()
 	{
 		GameObject rig = Levels.Obj("CameraRig");
 		rig.transform.position = new Vector3(0, 2, 0);
@@ -195,7 +195,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_PathGizmoCollectsAndCountsTheWaypoints()
+	public void PathGizmoCollectsAndCountsTheWaypoints()
 	{
 		path track = Levels.Add<path>("Path");
 		for (int i = 0; i < 7; i++) Levels.Obj("waypoint" + i, true, track);
