@@ -11,11 +11,11 @@ public class gyroCam : MonoBehaviour {
 	/// </summary>
 	void Start()
 	{
-		Transform mainCam = transform.parent;
+		Transform oldParent = transform.parent;
 			GameObject camParent = new GameObject ("camParent");
 			camParent.transform.position = transform.position;
 			transform.parent = camParent.transform;
-			camParent.transform.parent = mainCam;
+			camParent.transform.parent = oldParent;
 		
 		
 		Input.gyro.enabled = true;

@@ -24,7 +24,7 @@ public class levelSelectionScript : MonoBehaviour {
         public GameObject prevArrow;
         public GameObject buyBtn;
         public GameObject playBtn;
-        private EventSystem currentBtn;
+        private EventSystem eventSystem;
         private string selectedObjectName;
         public GameObject[] cars;
         public Sprite[] carSpecs;
@@ -56,7 +56,7 @@ public class levelSelectionScript : MonoBehaviour {
 		}
 
 		carSelected = levelSelected = false;	
-		currentBtn = EventSystem.current;
+		eventSystem = EventSystem.current;
 
 		counter = 0;
 
@@ -98,7 +98,7 @@ public class levelSelectionScript : MonoBehaviour {
             PlayerPrefs.Save();
             // The unlock key comes from the pressed button's name, so level buttons must be named
             // like "level2".
-            currentLevelStatus = currentBtn.currentSelectedGameObject.name + "Unlocked";
+            currentLevelStatus = eventSystem.currentSelectedGameObject.name + "Unlocked";
             levelGlowFtn(levelID);
             playFtn();
         }
@@ -135,7 +135,7 @@ public class levelSelectionScript : MonoBehaviour {
 	}
 
 	public void changeCarFtn(){
-        if (currentBtn.currentSelectedGameObject.name.Contains("previous")){
+        if (eventSystem.currentSelectedGameObject.name.Contains("previous")){
             counter--;
         }
         else{
